@@ -65,6 +65,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
       // botonSalir
       // 
       this.botonSalir.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.botonSalir.CausesValidation = false;
       this.botonSalir.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.botonSalir.Location = new System.Drawing.Point(161, 293);
       this.botonSalir.Name = "botonSalir";
@@ -76,7 +77,6 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
       // btnUbicar
       // 
       this.btnUbicar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnUbicar.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.btnUbicar.Location = new System.Drawing.Point(80, 293);
       this.btnUbicar.Name = "btnUbicar";
       this.btnUbicar.Size = new System.Drawing.Size(75, 23);

@@ -327,6 +327,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
       }
 
       Ubicar();
+      if (cajaTraspasada == null) return;
 
       DialogResult = DialogResult.OK;
       Close();
