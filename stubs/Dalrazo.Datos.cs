@@ -80,42 +80,40 @@ namespace Dalrazo.Datos
   /// </summary>
   public class Rf_sga_pkg
   {
-    readonly IDbTransaction transaccion;
+    public Rf_sga_pkg(IDbTransaction p_transaccion) { Transaccion = p_transaccion; }
 
-    public Rf_sga_pkg(IDbTransaction p_transaccion) { transaccion = p_transaccion; }
-
-    internal IDbTransaction Transaccion { get { return transaccion; } }
+    internal IDbTransaction Transaccion { get; private set; }
 
     internal T Funcion<T>(string p_nombre) where T : class
     {
-      return Datos40.Funcion.Crear<T>(transaccion.Connection, "RF_SGA_PKG." + p_nombre);
+      return Datos40.Funcion.Crear<T>(Transaccion.Connection, "RF_SGA_PKG." + p_nombre);
     }
 
     public string EXISTE_CAJA_ACTIVA_SN(string p_grupo, string p_caja)
     {
-      return Funcion<Func<IDbTransaction, string, string, string>>("EXISTE_CAJA_ACTIVA_SN")(transaccion, p_grupo, p_caja);
+      return Funcion<Func<IDbTransaction, string, string, string>>("EXISTE_CAJA_ACTIVA_SN")(Transaccion, p_grupo, p_caja);
     }
 
     public string DIME_ESTA_EN_EXPEDICION_SN(string p_grupo, string p_empresa, string p_caja)
     {
-      return Funcion<Func<IDbTransaction, string, string, string>>("DIME_ESTA_EN_EXPEDICION_SN")(transaccion, p_grupo, p_caja);
+      return Funcion<Func<IDbTransaction, string, string, string>>("DIME_ESTA_EN_EXPEDICION_SN")(Transaccion, p_grupo, p_caja);
     }
 
     public DateTime? DAME_GALOTES_MIN_F_CADUCIDAD(string p_grupo, string p_empresa, string p_gaart_cod, string p_tipo, object p_sin_uso5, object p_sin_uso6,
       string p_tratar, string p_gaclatip_cod, string p_def_gaclatip, string p_dias_def)
     {
-      return Funcion<Func<IDbTransaction, string, string, DateTime?>>("DAME_GALOTES_MIN_F_CADUCIDAD")(transaccion, p_tratar, p_dias_def);
+      return Funcion<Func<IDbTransaction, string, string, DateTime?>>("DAME_GALOTES_MIN_F_CADUCIDAD")(Transaccion, p_tratar, p_dias_def);
     }
 
     public string GAUBIC_PROPONER(string p_grupo, string p_caja, object p_sin_uso3, string p_almacen, string p_zona)
     {
-      return Funcion<Func<IDbTransaction, string, string, string, string>>("GAUBIC_PROPONER")(transaccion, p_grupo, p_almacen, p_zona);
+      return Funcion<Func<IDbTransaction, string, string, string, string>>("GAUBIC_PROPONER")(Transaccion, p_grupo, p_almacen, p_zona);
     }
 
     public void GRABAR_MOVI_TRASP(string p_grupo, string p_caja, object p_sin_uso3, string p_empresa, object p_sin_uso5, object p_sin_uso6, object p_sin_uso7,
       string p_ubicacion_destino, object p_sin_uso9, object p_sin_uso10, out string p_peticion, out string p_mensaje_info)
     {
-      DataRow v_fila = Funcion<Func<IDbTransaction, string, string, string, DataTable>>("GRABAR_MOVI_TRASP")(transaccion, p_grupo, p_caja, p_ubicacion_destino).Rows[0];
+      DataRow v_fila = Funcion<Func<IDbTransaction, string, string, string, DataTable>>("GRABAR_MOVI_TRASP")(Transaccion, p_grupo, p_caja, p_ubicacion_destino).Rows[0];
       p_peticion = Convert.ToString(v_fila["P_PETICION"]);
       p_mensaje_info = v_fila["P_MENSAJE_INFO"] as string;
     }
