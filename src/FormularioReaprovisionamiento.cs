@@ -50,7 +50,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
     Caja[] cajas;
     Caja cajaTraspasada;
-    IList<CajasPorUbicacion> cajasPorUbicacion;
+    IList<CajasPorUbicacion> cajasPorUbicacion = new List<CajasPorUbicacion>();
     /// <summary>
     /// Position in cajasPorUbicacion of the next location that "Nueva Propuesta" will offer.
     /// </summary>
@@ -125,8 +125,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
         txtArticulo.Text = articulo.Codigo;
         txtDescripcion.Text = articulo.Descripcion;
 
-        // The minimum expiry date is computed only here, when the form opens with an article. An
-        // article typed later into txtArticulo leaves it null for the extraction query.
+        // The minimum expiry date is computed for each article loaded, here and in txtArticulo_Validated.
         galotes_min_f_cad = p_conector.Ejecutar(p_contexto => p_contexto.Rf_sga_pkg.DAME_GALOTES_MIN_F_CADUCIDAD(empresa.Grupo.Codigo, empresa.Codigo, articulo.Codigo, "V", null, null, paramSGA_EXTRAER_F_CAD_TRATAR, paramSGA_EXTRAER_F_CAD_GACLATIP_COD, paramSGA_EXTRAER_F_CAD_DEF_GACLATIP, paramSGA_EXTRAER_F_CAD_DIAS_DEF));
 
         CargarCajasPorUbicacion(articulo.Codigo);
@@ -152,6 +151,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
       articulo = CargarArticulo(txtArticulo.Text);
       txtDescripcion.Text = articulo.Descripcion;
+      galotes_min_f_cad = conector.Ejecutar(p_contexto => p_contexto.Rf_sga_pkg.DAME_GALOTES_MIN_F_CADUCIDAD(empresa.Grupo.Codigo, empresa.Codigo, articulo.Codigo, "V", null, null, paramSGA_EXTRAER_F_CAD_TRATAR, paramSGA_EXTRAER_F_CAD_GACLATIP_COD, paramSGA_EXTRAER_F_CAD_DEF_GACLATIP, paramSGA_EXTRAER_F_CAD_DIAS_DEF));
       CargarCajasPorUbicacion(articulo.Codigo);
 
     }

@@ -53,9 +53,9 @@ public class FormularioReaprovisionamientoTests : IDisposable
     Abrir(null, "A1", f =>
     {
       Assert.True(Control(f, "txtArticulo").Focused);
-      Teclear(f, "txtArticulo", "ART2");
-      Assert.Equal("Tuerca M6 (caja 100)", Texto(f, "txtDescripcion"));
-      Assert.Equal("R-03", Texto(f, "txtUbicacionPropuesta"));
+      Teclear(f, "txtArticulo", "ART1");
+      Assert.Equal("Tornillo M6 (caja 100)", Texto(f, "txtDescripcion"));
+      Assert.Equal("R-02", Texto(f, "txtUbicacionPropuesta"));
     });
   }
 
@@ -69,7 +69,8 @@ public class FormularioReaprovisionamientoTests : IDisposable
       Pulsar(f, "boton2");
       Assert.Equal("R-01", Texto(f, "txtUbicacionPropuesta"));
     });
-    Assert.Equal(new[] { "No hay mas ubicaciones" }, mensajes);
+    Abrir(null, "A1", f => Pulsar(f, "boton2"));
+    Assert.Equal(new[] { "No hay mas ubicaciones", "No hay mas ubicaciones" }, mensajes);
   }
 
   [Fact]
