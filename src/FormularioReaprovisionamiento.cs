@@ -284,7 +284,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
     private void Ubicar()
     {
-      // This stays null until a box has passed validation and the article check.
+      // This is null until a box has passed validation and the article check, and again once a box is rejected.
       if (cajaTraspasada == null)
       {
         CuadroMensaje.Abrir(this, "No se ha indicado palé para el reaprovisionamiento.");
@@ -309,6 +309,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
     private void BorrarCaja()
     {
       cajas = null;
+      cajaTraspasada = null;
       txtCajaASacar.Clear();
       txtCajaASacar.Focus();
     }
