@@ -158,9 +158,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
     private Articulo CargarArticulo(string p_gaart_cod)
     {
-      Articulo articulo = conector.Ejecutar(contexto => UtilidadesArticulo.ObtenerArticulo(contexto, empresa.Grupo, p_gaart_cod));
-
-      return articulo;
+      return conector.Ejecutar(contexto => UtilidadesArticulo.ObtenerArticulo(contexto, empresa.Grupo, p_gaart_cod));
     }
 
 
@@ -320,7 +318,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
       // The destination must meet the warehouse's SQL condition for picking locations, evaluated
       // on the typed code.
-      bool v_validacion = (UtilidadesBd.Ejecutar(conector.Conexion, contexto => Cs_sql_dinamico_pkg.CUMPLE_COND_COLUMN(contexto, Gaalmnom_pkg.DAME_SGA_COND_GAUBIC_PICKING(contexto, empresa.Grupo.Codigo, almacen.Codigo), ubicacionDestino) == "S"));
+      bool v_validacion = UtilidadesBd.Ejecutar(conector.Conexion, contexto => Cs_sql_dinamico_pkg.CUMPLE_COND_COLUMN(contexto, Gaalmnom_pkg.DAME_SGA_COND_GAUBIC_PICKING(contexto, empresa.Grupo.Codigo, almacen.Codigo), ubicacionDestino) == "S");
       if (!v_validacion)
       {
         CuadroMensaje.Abrir(this, "No es una ubicación de picking.");
@@ -341,7 +339,7 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
     /// </summary>
     private void txtCajaASacar_Validating(object sender, CancelEventArgs e)
     {
-      string codigoPale = (string)(txtCajaASacar.ObtenerValorClave("00"));
+      string codigoPale = (string)txtCajaASacar.ObtenerValorClave("00");
 
       bool v_validacion = codigoPale != null;
       v_validacion = conector.Ejecutar(contexto => contexto.Rf_sga_pkg.EXISTE_CAJA_ACTIVA_SN(empresa.Grupo.Codigo, codigoPale) == "S" && contexto.Rf_sga_pkg.DIME_ESTA_EN_EXPEDICION_SN(empresa.Grupo.Codigo, empresa.Codigo, codigoPale) == "N");
