@@ -167,13 +167,13 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
     {
       cajasPorUbicacion = conector.Ejecutar(contexto => 
       {
-        IConversorUnidadesArticulo p_conversor_unidades_pk = ObtenerConversor(contexto, empresa.Grupo, p_gaart_cod, default(TipoUnidadArticulo), paramSGA_GAUNITIP_VISUAL);
+        IConversorUnidadesArticulo v_conversor_unidades_pk = ObtenerConversor(contexto, empresa.Grupo, p_gaart_cod, default(TipoUnidadArticulo), paramSGA_GAUNITIP_VISUAL);
 
         // Rows are grouped by location, with a null location grouped as "". Groups keep the order
         // in which their location first appears in the query result. Distinct box codes are
         // counted per location. For example, rows (A,C1), (A,C1), (A,C2), (B,null) give A with 2
         // boxes and B with 1.
-        return DAME_DATOS_EXTRACCION_PRIOR_C(contexto.Rf_sga_pkg, p_conversor_unidades_pk, empresa.Grupo.Codigo, p_gaart_cod, almacen.Codigo, null, null, null, null, empresa.Codigo, "V", ggclipr_cod, f_ped, galotes_min_f_cad, null, null, null, null, null, null, paramSGA_EXTRAER_F_CAD_TRATAR).
+        return DAME_DATOS_EXTRACCION_PRIOR_C(contexto.Rf_sga_pkg, v_conversor_unidades_pk, empresa.Grupo.Codigo, p_gaart_cod, almacen.Codigo, null, null, null, null, empresa.Codigo, "V", ggclipr_cod, f_ped, galotes_min_f_cad, null, null, null, null, null, null, paramSGA_EXTRAER_F_CAD_TRATAR).
           GroupBy(r => r.GAUBIC_COD ?? "").
           Select(r => new CajasPorUbicacion(Ubicacion.Crear(r.Key), r.Select(i => i.GACAJA_COD ?? "").Distinct().Count())).
           ToList();
@@ -294,8 +294,8 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
       conector.Ejecutar(contexto =>
       {
-        string p_peticion; // no lo devolvemos porque no sé para que vale     
-        contexto.Rf_sga_pkg.GRABAR_MOVI_TRASP(empresa.Grupo.Codigo, cajaTraspasada.Codigo, null, empresa.Codigo, null, null, null, txtUbicDestinoPicking.Text, null, null, out p_peticion, out v_mensaje_info);
+        string v_peticion; // no lo devolvemos porque no sé para que vale     
+        contexto.Rf_sga_pkg.GRABAR_MOVI_TRASP(empresa.Grupo.Codigo, cajaTraspasada.Codigo, null, empresa.Codigo, null, null, null, txtUbicDestinoPicking.Text, null, null, out v_peticion, out v_mensaje_info);
       });
 
       // Any informational message returned by GRABAR_MOVI_TRASP is shown to the operator.
