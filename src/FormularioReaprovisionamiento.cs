@@ -125,9 +125,6 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
         txtArticulo.Text = articulo.Codigo;
         txtDescripcion.Text = articulo.Descripcion;
 
-        // The minimum expiry date is computed for each article loaded, here and in txtArticulo_Validated.
-        galotes_min_f_cad = p_conector.Ejecutar(p_contexto => p_contexto.Rf_sga_pkg.DAME_GALOTES_MIN_F_CADUCIDAD(empresa.Grupo.Codigo, empresa.Codigo, articulo.Codigo, "V", null, null, paramSGA_EXTRAER_F_CAD_TRATAR, paramSGA_EXTRAER_F_CAD_GACLATIP_COD, paramSGA_EXTRAER_F_CAD_DEF_GACLATIP, paramSGA_EXTRAER_F_CAD_DIAS_DEF));
-
         CargarCajasPorUbicacion(articulo.Codigo);
       }
 
@@ -151,7 +148,6 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
       articulo = CargarArticulo(txtArticulo.Text);
       txtDescripcion.Text = articulo.Descripcion;
-      galotes_min_f_cad = conector.Ejecutar(p_contexto => p_contexto.Rf_sga_pkg.DAME_GALOTES_MIN_F_CADUCIDAD(empresa.Grupo.Codigo, empresa.Codigo, articulo.Codigo, "V", null, null, paramSGA_EXTRAER_F_CAD_TRATAR, paramSGA_EXTRAER_F_CAD_GACLATIP_COD, paramSGA_EXTRAER_F_CAD_DEF_GACLATIP, paramSGA_EXTRAER_F_CAD_DIAS_DEF));
       CargarCajasPorUbicacion(articulo.Codigo);
 
     }
@@ -165,6 +161,9 @@ namespace Dalrazo.Sga.ReaprovisionamientoPicking
 
     private void CargarCajasPorUbicacion(string p_gaart_cod)
     {
+      // The minimum expiry date of the article whose boxes are loaded bounds the extraction query.
+      galotes_min_f_cad = conector.Ejecutar(p_contexto => p_contexto.Rf_sga_pkg.DAME_GALOTES_MIN_F_CADUCIDAD(empresa.Grupo.Codigo, empresa.Codigo, p_gaart_cod, "V", null, null, paramSGA_EXTRAER_F_CAD_TRATAR, paramSGA_EXTRAER_F_CAD_GACLATIP_COD, paramSGA_EXTRAER_F_CAD_DEF_GACLATIP, paramSGA_EXTRAER_F_CAD_DIAS_DEF));
+
       cajasPorUbicacion = conector.Ejecutar(contexto => 
       {
         IConversorUnidadesArticulo v_conversor_unidades_pk = ObtenerConversor(contexto, empresa.Grupo, p_gaart_cod, default(TipoUnidadArticulo), paramSGA_GAUNITIP_VISUAL);
